@@ -587,7 +587,7 @@ namespace FruitSplash
             }
 
             // All are off screen initially
-            Vector2 position = new Vector2(random.Next(0, ScreenBounds.Width - texture.Height), -texture.Height);
+            Vector2 position = new Vector2(random.Next(0, ScreenBounds.Width - texture.Width), -texture.Height);
             Fruits square = new Fruits(texture, position, value, health, level);
             squares.Add(square);
         }
@@ -765,12 +765,11 @@ namespace FruitSplash
         private void DrawPLaying()
         {
             // The alert thresholds overlap: the warning shows from 83, and the rage alert replaces
-            // it from 90 to 95. From 96 both are off, but the warning condition is still true, so
-            // it turns on again each frame and its voice keeps replaying.
+            // it from 90 to 95. From 96 both are off and their voices are not started again.
             if (playerScore >= 83)
             {
                 Warning.isActive = true;
-                if (soundEbgineInstance3.State == SoundState.Stopped)
+                if (soundEbgineInstance3.State == SoundState.Stopped && playerScore < 90)
                 {
                     soundEbgineInstance3 = Voice2.CreateInstance();
                     soundEbgineInstance3.Volume = 1f;
@@ -789,7 +788,7 @@ namespace FruitSplash
                 
                 // Gong and rage voice start together only when the gong has finished, so they
                 // replay while the score stays in the 90 to 95 range.
-                if (soundEngineInstance1.State == SoundState.Stopped)
+                if (soundEngineInstance1.State == SoundState.Stopped && playerScore < 96)
                 {
                     soundEngineInstance1 = GongSound.CreateInstance();
                     soundEngineInstance2 = VoiceRage.CreateInstance();

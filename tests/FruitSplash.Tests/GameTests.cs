@@ -207,6 +207,14 @@ namespace FruitSplash.Tests
             game.Set("playerScore", 100);
             game.Step();
             Assert.Equal(12.0f, game.Paddle.speed);
+
+            // Past the alerts (96 and up) no voice or gong is started again on each frame.
+            game.Set("playerScore", 96);
+            game.Render();
+            object gong = game.Get<object>("soundEngineInstance1"), warning = game.Get<object>("soundEbgineInstance3");
+            game.Render();
+            Assert.Same(gong, game.Get<object>("soundEngineInstance1"));
+            Assert.Same(warning, game.Get<object>("soundEbgineInstance3"));
         }
 
         [Fact]
