@@ -62,7 +62,7 @@ namespace FruitSplash
         }
 
         // True when the active item meets the missile; the item is then destroyed.
-        public bool CheckForSqaureMissileCollision(Missile2 missile)
+        public bool CheckForSquareMissileCollision(Missile2 missile)
         {
             if (IsActive && BoundingBox.Intersects(missile.Bounds))
             {

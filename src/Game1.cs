@@ -75,12 +75,12 @@ namespace FruitSplash
         int healthBarWidth;
 
         //Health Fruit
-        TimeSpan healthPreviusSpawnTime;
+        TimeSpan healthPreviousSpawnTime;
         TimeSpan healthSpawnTime;
 
         //Keyboard
         KeyboardState currentKeyboardState;
-        KeyboardState previuskeyboardState;
+        KeyboardState previousKeyboardState;
 
         // Game States
         enum GameStates { GameOver, Instructions, Playing, Quit, TiltleScreen, wonscreen }
@@ -91,7 +91,7 @@ namespace FruitSplash
         Texture2D instructionScreen;
         Texture2D playingScreen;
         Texture2D quitScreen;
-        Texture2D tiltleScreen;
+        Texture2D titleScreen;
         Texture2D WonScreen;
 
         public Game1()
@@ -157,7 +157,7 @@ namespace FruitSplash
             instructionScreen = Content.Load<Texture2D>("Instructions");
             playingScreen = Content.Load<Texture2D>("level 1");
             quitScreen = Content.Load<Texture2D>("Quit");
-            tiltleScreen = Content.Load<Texture2D>("MainMenu");
+            titleScreen = Content.Load<Texture2D>("MainMenu");
             WonScreen = Content.Load<Texture2D>("WON");
 
             spriteBatch = new SpriteBatch(GraphicsDevice);
@@ -213,7 +213,7 @@ namespace FruitSplash
             // Both keyboardState and currentKeyboardState read the same frame; UpdateMissile uses
             // keyboardState while the menu handlers use currentKeyboardState.
             keyboardState = Keyboard.GetState();
-            previuskeyboardState = currentKeyboardState;
+            previousKeyboardState = currentKeyboardState;
             currentKeyboardState = Keyboard.GetState();
             if (GamePad.GetState(PlayerIndex.One).Buttons.Back == ButtonState.Pressed)
                 this.Exit();
@@ -233,7 +233,7 @@ namespace FruitSplash
                     UpdateQuit();
                     break;
                 case GameStates.TiltleScreen:
-                    UpdateTiltleScreen();
+                    UpdateTitleScreen();
                     break;
                 case GameStates.wonscreen:
                     UpdateWon();
@@ -275,7 +275,7 @@ namespace FruitSplash
                 for (int i = 0; i < squares.Count; i++)
                 {
                     // if the missile intersects the target, then destroy both
-                    if (squares[i].CheckForSqaureMissileCollision(missile))
+                    if (squares[i].CheckForSquareMissileCollision(missile))
                     {
                         hitsound.Play();
                         // Shooting an item with a non-negative Value (fruit) subtracts its Health,
@@ -358,7 +358,7 @@ namespace FruitSplash
                 currentGameStates = GameStates.GameOver;
                 GameOver.Play();
             }
-            // Wave is only set in DrawPLaying, so winning depends on Draw having run with a score
+            // Wave is only set in DrawPlaying, so winning depends on Draw having run with a score
             // of at least 140.
             if (Wave == 10)
             {
@@ -394,9 +394,9 @@ namespace FruitSplash
         {
             int textureIndex = 0;
 
-            if (gameTime.TotalGameTime - healthPreviusSpawnTime > healthSpawnTime)
+            if (gameTime.TotalGameTime - healthPreviousSpawnTime > healthSpawnTime)
             {
-                healthPreviusSpawnTime = gameTime.TotalGameTime;
+                healthPreviousSpawnTime = gameTime.TotalGameTime;
                 // When the nine-second health timer has elapsed, any of the ten textures may be
                 // picked; otherwise the upper bound excludes the last four, the health pickups.
                 textureIndex = random.Next(0, squareTextures.Length);
@@ -641,7 +641,7 @@ namespace FruitSplash
             playerHealth = (int)MathHelper.Clamp(playerHealth, 0, 100);
             healthBarRec.Width = (healthBarWidth * playerHealth) / 100;
             // Resume only has an effect on a paused instance; the menu music is started by
-            // UpdateTiltleScreen.
+            // UpdateTitleScreen.
             soundEngineInstance.Resume();
             if (currentKeyboardState.IsKeyDown(Keys.Q))
             {
@@ -663,7 +663,7 @@ namespace FruitSplash
             }
         }
 
-        private void UpdateTiltleScreen()
+        private void UpdateTitleScreen()
         {
             currentKeyboardState = Keyboard.GetState();
             if (currentKeyboardState.IsKeyDown(Keys.S))
@@ -726,13 +726,13 @@ namespace FruitSplash
                     DrawInstructions();
                     break;
                 case GameStates.Playing:
-                    DrawPLaying();
+                    DrawPlaying();
                     break;
                 case GameStates.Quit:
                     DrawQuit();
                     break;
                 case GameStates.TiltleScreen:
-                    DrawTiltScreen();
+                    DrawTitleScreen();
                     break;
                 case GameStates.GameOver:
                     DrawGameOver();
@@ -762,7 +762,7 @@ namespace FruitSplash
             spriteBatch.DrawString(scoreFont, "Your Score: " + playerScore, Vector2.One, Color.Yellow);
         }
 
-        private void DrawPLaying()
+        private void DrawPlaying()
         {
             // The alert thresholds overlap: the warning shows from 83, and the rage alert replaces
             // it from 90 to 95. From 96 both are off and their voices are not started again.
@@ -876,9 +876,9 @@ namespace FruitSplash
             spriteBatch.Draw(quitScreen, ScreenBounds, Color.White);
         }
 
-        private void DrawTiltScreen()
+        private void DrawTitleScreen()
         {
-             spriteBatch.Draw(tiltleScreen, ScreenBounds, Color.White);
+             spriteBatch.Draw(titleScreen, ScreenBounds, Color.White);
         }
 
         private void DrawGameOver()
