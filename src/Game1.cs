@@ -14,19 +14,19 @@ namespace FruitSplash
     /// </summary>
     public class Game1 : Game
     {
-        SoundEffect Voice3;
-        SoundEffect Voice2;
+        SoundEffect VoiceWon;
+        SoundEffect VoiceWarning;
         SoundEffect menuMusic;
         SoundEffect shootSound;
         SoundEffect hitsound;
         SoundEffect hitPlayer;
-        SoundEffect GameOver;
+        SoundEffect GameOverSound;
         SoundEffect VoiceRage;
         SoundEffect GongSound;
-        SoundEffectInstance soundEngineInstance;
-        SoundEffectInstance soundEngineInstance1;
-        SoundEffectInstance soundEngineInstance2;
-        SoundEffectInstance soundEbgineInstance3;
+        SoundEffectInstance menuMusicInstance;
+        SoundEffectInstance gongInstance;
+        SoundEffectInstance voiceRageInstance;
+        SoundEffectInstance voiceWarningInstance;
         KeyboardState keyboardState;
         Texture2D spriteTexture;
         Vector2 spritePosition = Vector2.Zero;
@@ -44,7 +44,7 @@ namespace FruitSplash
         Texture2D[] squareTextures;
 
 
-        Rage rage1;
+        Rage rage;
         Rage Warning;
         Missile2 missile;
   
@@ -132,7 +132,7 @@ namespace FruitSplash
 
             // Fire
             missile = new Missile2(Content.Load<Texture2D>("fire"));
-            rage1 = new Rage(Content.Load<Texture2D>("Rage"));
+            rage = new Rage(Content.Load<Texture2D>("Rage"));
             Warning = new Rage(Content.Load<Texture2D>("Warning"));
 
             base.Initialize();
@@ -142,16 +142,16 @@ namespace FruitSplash
             GongSound = Content.Load<SoundEffect>("Gong");
             VoiceRage = Content.Load<SoundEffect>("Voice");
             menuMusic = Content.Load<SoundEffect>("MenuMusic");
-            Voice2 = Content.Load<SoundEffect>("VoiceWar");
-            Voice3 = Content.Load<SoundEffect>("voice 3");
-            soundEngineInstance1 = GongSound.CreateInstance();
-            soundEngineInstance2 = VoiceRage.CreateInstance();
-            soundEbgineInstance3 = Voice2.CreateInstance();
-            soundEngineInstance = menuMusic.CreateInstance();
+            VoiceWarning = Content.Load<SoundEffect>("VoiceWar");
+            VoiceWon = Content.Load<SoundEffect>("voice 3");
+            gongInstance = GongSound.CreateInstance();
+            voiceRageInstance = VoiceRage.CreateInstance();
+            voiceWarningInstance = VoiceWarning.CreateInstance();
+            menuMusicInstance = menuMusic.CreateInstance();
             shootSound = Content.Load<SoundEffect>("laserSound");
             hitsound = Content.Load<SoundEffect>("hitSound");
             hitPlayer = Content.Load<SoundEffect>("HitPlayer");
-            GameOver = Content.Load<SoundEffect>("GameOver1");
+            GameOverSound = Content.Load<SoundEffect>("GameOver1");
 
             gameOverScreen = Content.Load<Texture2D>("GameOver");
             instructionScreen = Content.Load<Texture2D>("Instructions");
@@ -356,15 +356,15 @@ namespace FruitSplash
             if (playerHealth <= 0)
             {
                 currentGameStates = GameStates.GameOver;
-                GameOver.Play();
+                GameOverSound.Play();
             }
             // Wave is only set in DrawPlaying, so winning depends on Draw having run with a score
             // of at least 140.
             if (Wave == 10)
             {
                 currentGameStates = GameStates.wonscreen;
-                Voice3.Play();
-                soundEngineInstance.Stop();
+                VoiceWon.Play();
+                menuMusicInstance.Stop();
             }
         }
 
@@ -597,7 +597,7 @@ namespace FruitSplash
             // Resets the paddle speed, which UpdatePlayer may have raised to 12.0.
             player.speed = 7.0f;
             missile.isActive = false;
-            rage1.isActive = false;
+            rage.isActive = false;
             Warning.isActive = false;
             // reset player's score
             playerScore = 0;
@@ -642,7 +642,7 @@ namespace FruitSplash
             healthBarRec.Width = (healthBarWidth * playerHealth) / 100;
             // Resume only has an effect on a paused instance; the menu music is started by
             // UpdateTitleScreen.
-            soundEngineInstance.Resume();
+            menuMusicInstance.Resume();
             if (currentKeyboardState.IsKeyDown(Keys.Q))
             {
                 currentGameStates = GameStates.Quit;
@@ -680,11 +680,11 @@ namespace FruitSplash
             }
             // Restarts the menu music from a new instance whenever the old one has finished,
             // giving a loop.
-            if (soundEngineInstance.State == SoundState.Stopped)
+            if (menuMusicInstance.State == SoundState.Stopped)
             {
-                soundEngineInstance = menuMusic.CreateInstance();
-                soundEngineInstance.Volume = 0.99f;
-                soundEngineInstance.Play();
+                menuMusicInstance = menuMusic.CreateInstance();
+                menuMusicInstance.Volume = 0.99f;
+                menuMusicInstance.Play();
 
             }
             // This repeats the key checks above within the same frame.
@@ -769,11 +769,11 @@ namespace FruitSplash
             if (playerScore >= 83)
             {
                 Warning.isActive = true;
-                if (soundEbgineInstance3.State == SoundState.Stopped && playerScore < 90)
+                if (voiceWarningInstance.State == SoundState.Stopped && playerScore < 90)
                 {
-                    soundEbgineInstance3 = Voice2.CreateInstance();
-                    soundEbgineInstance3.Volume = 1f;
-                    soundEbgineInstance3.Play();
+                    voiceWarningInstance = VoiceWarning.CreateInstance();
+                    voiceWarningInstance.Volume = 1f;
+                    voiceWarningInstance.Play();
 
                 }
                 
@@ -783,25 +783,25 @@ namespace FruitSplash
             if (playerScore >= 90)
             {
                 Warning.isActive = false;
-                rage1.isActive = true;
-                soundEbgineInstance3.Stop();
+                rage.isActive = true;
+                voiceWarningInstance.Stop();
                 
                 // Gong and rage voice start together only when the gong has finished, so they
                 // replay while the score stays in the 90 to 95 range.
-                if (soundEngineInstance1.State == SoundState.Stopped && playerScore < 96)
+                if (gongInstance.State == SoundState.Stopped && playerScore < 96)
                 {
-                    soundEngineInstance1 = GongSound.CreateInstance();
-                    soundEngineInstance2 = VoiceRage.CreateInstance();
-                    soundEngineInstance2.Volume = 1f;
-                    soundEngineInstance1.Play();
-                    soundEngineInstance2.Play();
+                    gongInstance = GongSound.CreateInstance();
+                    voiceRageInstance = VoiceRage.CreateInstance();
+                    voiceRageInstance.Volume = 1f;
+                    gongInstance.Play();
+                    voiceRageInstance.Play();
                 }
             }
             if (playerScore >= 96)
             {
-                rage1.isActive = false;
-                soundEngineInstance1.Stop();
-                soundEngineInstance2.Stop();
+                rage.isActive = false;
+                gongInstance.Stop();
+                voiceRageInstance.Stop();
             }
             // The wave is set here in Draw, not in Update, and only ever rises within a round: 10
             // gives wave 2 and 140 gives wave 10, the win.
@@ -846,8 +846,8 @@ namespace FruitSplash
             player.Draw(spriteBatch);
             if (missile.isActive)
                 missile.Draw(spriteBatch);
-            if (rage1.isActive)
-                rage1.Draw(spriteBatch);
+            if (rage.isActive)
+                rage.Draw(spriteBatch);
             if (Warning.isActive)
                 Warning.Draw(spriteBatch);
 

@@ -211,10 +211,10 @@ namespace FruitSplash.Tests
             // Past the alerts (96 and up) no voice or gong is started again on each frame.
             game.Set("playerScore", 96);
             game.Render();
-            object gong = game.Get<object>("soundEngineInstance1"), warning = game.Get<object>("soundEbgineInstance3");
+            object gong = game.Get<object>("gongInstance"), warning = game.Get<object>("voiceWarningInstance");
             game.Render();
-            Assert.Same(gong, game.Get<object>("soundEngineInstance1"));
-            Assert.Same(warning, game.Get<object>("soundEbgineInstance3"));
+            Assert.Same(gong, game.Get<object>("gongInstance"));
+            Assert.Same(warning, game.Get<object>("voiceWarningInstance"));
         }
 
         [Fact]
