@@ -638,7 +638,7 @@ namespace FruitSplash
             UpdateMissile(gameTime);
             // Clamping here happens before UpdateGame applies collision damage, so the bar can
             // show a value up to one frame stale.
-            playerHealth = (int)MathHelper.Clamp(playerHealth, 0, 100);
+            playerHealth = MathHelper.Clamp(playerHealth, 0, 100);
             healthBarRec.Width = (healthBarWidth * playerHealth) / 100;
             // Resume only has an effect on a paused instance; the menu music is started by
             // UpdateTitleScreen.
